@@ -9,9 +9,8 @@ public class Mute : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// muted starts false each time, so the first tap always mutes, whatever the current
-		// volume.
-		muted = false;
+		// muted follows the current volume, so the first tap turns the sound back on once it is off.
+		muted = AudioListener.volume == 0;
 		volumen = 0;
 
 		// The icon follows the real listener volume; a volume other than 0 or 1 leaves the sprite

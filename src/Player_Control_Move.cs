@@ -9,19 +9,25 @@ public class Player_Control_Move : MonoBehaviour, IDragHandler, IPointerUpHandle
 
 	private Vector3 inputVector;
 
+	public float speed;
+
 	// Use this for initialization
 	void Start () {
 		bcg = GetComponent<Image> ();
 		joystick = transform.GetChild (0).GetComponent<Image> ();
 	}
+
+	// Update is called once per frame
+	void Update () {
+		// The ship is spawned at run time; the pad's y lies in the game's z.
+		GameObject player = GameObject.FindGameObjectWithTag ("Player");
+		if (player != null) {
+			player.GetComponent<Rigidbody> ().velocity = new Vector3 (Horizontal (), 0, Vertical ()) * speed;
+		}
+	}
 	
-	/// <summary>
-	/// OnDrag runs first, then the input is cleared, so a plain press never moves the ship.
-	/// </summary>
 	public virtual void OnPointerDown(PointerEventData ped) {
 		OnDrag (ped);
-		inputVector = new Vector3 (0, 0, 0);
-		joystick.rectTransform.anchoredPosition = Vector3.zero;
 	}
 
 	public virtual void OnPointerUp(PointerEventData ped) {
@@ -36,7 +42,7 @@ public class Player_Control_Move : MonoBehaviour, IDragHandler, IPointerUpHandle
 		if (RectTransformUtility.ScreenPointToLocalPointInRectangle (bcg.rectTransform, ped.position, ped.pressEventCamera, out pos)) {
 
 			// The offsets assume the pivot sits at the background's bottom right corner.
-			pos.x = (pos.x / bcg.rectTransform.sizeDelta.x)-1;
+			pos.x = (pos.x / bcg.rectTransform.sizeDelta.x);
 			pos.y = (pos.y / bcg.rectTransform.sizeDelta.y);
 
 			// Maps the point to about -1 to 1 on each axis: a point at the centre gives 0, and x
