@@ -23,7 +23,7 @@ namespace UnityEngine {
 		public override int GetHashCode () { return base.GetHashCode (); }
 
 		public static void Destroy (Object obj, float t = 0) {
-			Host.destroys.Add ((obj as GameObject ?? ((Component)obj).gameObject, Time.time + t));
+			Host.destroys.Add (((GameObject)obj, Time.time + t));
 		}
 
 		public static Object Instantiate (Object original) {
@@ -111,16 +111,11 @@ namespace UnityEngine {
 	public class Transform : Component {
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
-		Transform parent;
 		List<Transform> children = new List<Transform> ();
 
 		public Vector3 right { get { return rotation * new Vector3 (1, 0, 0); } }
 
-		public void SetParent (Transform p) {
-			parent?.children.Remove (this);
-			parent = p;
-			p.children.Add (this);
-		}
+		public void SetParent (Transform p) { p.children.Add (this); }
 		public Transform GetChild (int index) { return children [index]; }
 	}
 
