@@ -31,11 +31,10 @@ public class Enemy_Life : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 		if (other.tag == tag) {
 
-			// Each matching hit takes one life; the die coroutine starts when life reaches zero or
-			// below.
+			// Each matching hit takes one life; the die coroutine starts when life reaches zero.
 			life--;
 
-			if (life <= 0) {
+			if (life == 0) {
 
 				StartCoroutine (Die ());
 			}

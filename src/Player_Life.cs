@@ -36,7 +36,7 @@ public class Player_Life : MonoBehaviour {
 
 			life--;
 
-			if (life <= 0) {
+			if (life == 0) {
 
 				StartCoroutine (Die ());
 			}

@@ -13,12 +13,13 @@ public class LevelTests : Play {
 		Host.Pointer (Find ("Fire"), what, new Vector2 (0, 0));
 	}
 
-	// Three hits by the ship's tag in one frame, then the half second of its death.
+	// Four hits by the ship's tag in one frame, then the half second of its death.
 	static void Crash () {
 		GameObject ship = Find ("Ship1(Clone)"), shot = Find ("EnemyBullet(Clone)");
 		Host.Touch (ship, shot);
 		Host.Touch (ship, shot);
 		Assert.False (ship.GetComponent<Animator> ().enabled);
+		Host.Touch (ship, shot);
 		Host.Touch (ship, shot);
 		Wait (0.5f);
 	}
@@ -96,6 +97,7 @@ public class LevelTests : Play {
 		Host.Touch (enemy, bullet);
 		Assert.Contains ("sound Enemy: hit", output.ToString ());
 		Assert.False (enemy.GetComponent<Animator> ().GetBool ("Die"));
+		Host.Touch (enemy, bullet);
 		Host.Touch (enemy, bullet);
 		Assert.True (enemy.GetComponent<Animator> ().GetBool ("Die"));
 		Wait (0.3f);
