@@ -31,7 +31,7 @@ public class Player_Control_Move : MonoBehaviour, IDragHandler, IPointerUpHandle
 	}
 
 	public virtual void OnPointerUp(PointerEventData ped) {
-		inputVector = new Vector3 (0, 0, 0);
+		inputVector = Vector3.zero;
 		joystick.rectTransform.anchoredPosition = Vector3.zero;
 		Debug.Log ("LO HAZ SOLTADO "+inputVector);
 	}

@@ -63,7 +63,7 @@ public class Player_Selection : MonoBehaviour {
 
 		foreach (GameObject character in characters) {
 			// Lo instanciamos en la escena y le asignamos nombre
-			GameObject characterInstantiate = Instantiate (character) as GameObject;
+			GameObject characterInstantiate = Instantiate (character);
 			characterInstantiate.name = character.name;
 			// Lo ponemos hijo de un panel en el canvas
 			characterInstantiate.transform.SetParent (GameObject.Find ("CharacterList").transform);

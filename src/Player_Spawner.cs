@@ -12,7 +12,6 @@ public class Player_Spawner : MonoBehaviour {
 
 		// The index comes from Player_Selection and must be within the player array.
 		index = PlayerPrefs.GetInt("jugador");
-		var SpawnRotation = Quaternion.identity;
 		Instantiate (player[index], Spawn.position, Spawn.rotation);
 	}
 	

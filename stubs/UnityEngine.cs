@@ -26,9 +26,9 @@ namespace UnityEngine {
 			Host.destroys.Add (((GameObject)obj, Time.time + t));
 		}
 
-		public static Object Instantiate (Object original) {
-			Transform from = ((GameObject)original).transform;
-			return Instantiate (original, from.position, from.rotation);
+		public static T Instantiate<T> (T original) where T : Object {
+			Transform from = ((GameObject)(Object)original).transform;
+			return (T)Instantiate (original, from.position, from.rotation);
 		}
 
 		// The copy joins the scene with its components' field values and is woken at once.
