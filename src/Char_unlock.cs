@@ -35,7 +35,7 @@ public class Char_unlock : MonoBehaviour {
 		Advertisement.Show ();
 		// The coin count is read once here, so OnMouseDown uses this value until the scene
 		// reloads.
-		coin = PlayerPrefs.GetInt("Coin");
+		coin = PlayerPrefs.GetInt(coinKey);
 		coinText.text = "Total Coins: "+coin.ToString();
 
 		nave2 = PlayerPrefs.GetInt (nave2Key, 0);

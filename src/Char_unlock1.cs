@@ -28,7 +28,7 @@ public class Char_unlock1 : MonoBehaviour {
 	void Start () {
 
 		// Cached once; purchases are checked against this value until the shop reloads.
-		coin = PlayerPrefs.GetInt("Coin");
+		coin = PlayerPrefs.GetInt(coinKey);
 		coinText.text = "Total Coins: "+coin.ToString();
 
 		nave3 = PlayerPrefs.GetInt (nave3Key, 0);

@@ -29,7 +29,7 @@ public class Char_unlock2 : MonoBehaviour {
 	void Start () {
 
 		// Read once at start; OnMouseDown compares against this cached count.
-		coin = PlayerPrefs.GetInt("Coin");
+		coin = PlayerPrefs.GetInt(coinKey);
 		coinText.text = "Total Coins: "+coin.ToString();
 
 		nave4 = PlayerPrefs.GetInt (nave4Key, 0);

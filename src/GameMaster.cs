@@ -33,8 +33,8 @@ public class GameMaster : MonoBehaviour {
 		UnityEngine.Advertisements.Advertisement.Show ();
 
 		// A missing key shows 0.
-		hiScoreText.text = "Hi Score: "+PlayerPrefs.GetInt("Hiscore").ToString ();
-		totalcoinsText.text = "Total Coins: "+PlayerPrefs.GetInt("Coin").ToString();
+		hiScoreText.text = "Hi Score: "+PlayerPrefs.GetInt(highScoreKey).ToString ();
+		totalcoinsText.text = "Total Coins: "+PlayerPrefs.GetInt(coinKey).ToString();
 	}
 	// Update is called once per frame
 	void Update () {
