@@ -69,7 +69,7 @@ public class Player_Selection : MonoBehaviour {
 			characterInstantiate.transform.SetParent (GameObject.Find ("CharacterList").transform);
 			// Añadimos la instancia a la lista de personajes
 			characterList.Add (characterInstantiate);
-			// Necesitamos desactivar los habíajes al principio
+			// Necesitamos desactivar los personajes al principio
 			characterInstantiate.SetActive (false);
 
 
