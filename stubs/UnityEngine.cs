@@ -27,7 +27,7 @@ namespace UnityEngine {
 		}
 
 		public static T Instantiate<T> (T original) where T : Object {
-			Transform from = ((GameObject)(Object)original).transform;
+			Transform from = (original as GameObject).transform;
 			return (T)Instantiate (original, from.position, from.rotation);
 		}
 
